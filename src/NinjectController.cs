@@ -1,0 +1,45 @@
+using System;
+
+namespace Core.App.DependencyInjection.Controllers
+{
+    public class NinjectController : IDisposable
+    {
+        private readonly Ninject.Modules.NinjectModule Module;
+        public Ninject.IKernel Kernel { get; private set; }
+
+        public NinjectController(Ninject.Modules.NinjectModule modul)
+        {
+            this.Module = modul;
+            this.ResetModule();
+        }
+
+        public void ResetModule()
+        {
+            this.Kernel = new Ninject.StandardKernel(new Ninject.Modules.INinjectModule[] { Module });
+        }
+        public void SetModule(Ninject.Modules.NinjectModule ninjectModule)
+        {
+            // Module stays unchanged, so ResetModule later returns to the constructor's module; a
+            // module passed here is never disposed by this class.
+            this.Kernel = new Ninject.StandardKernel(new Ninject.Modules.INinjectModule[] { ninjectModule });
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                // Only the constructor's module is released here, not the kernel.
+                this.Module?.Dispose();
+            }
+        }
+        ~NinjectController()
+        {
+            this.Dispose(false);
+        }
+    }
+}
