@@ -15,12 +15,14 @@ namespace Core.App.DependencyInjection.Controllers
 
         public void ResetModule()
         {
+            this.Kernel?.Dispose();
             this.Kernel = new Ninject.StandardKernel(new Ninject.Modules.INinjectModule[] { Module });
         }
         public void SetModule(Ninject.Modules.NinjectModule ninjectModule)
         {
             // Module stays unchanged, so ResetModule later returns to the constructor's module; a
             // module passed here is never disposed by this class.
+            this.Kernel?.Dispose();
             this.Kernel = new Ninject.StandardKernel(new Ninject.Modules.INinjectModule[] { ninjectModule });
         }
 
@@ -33,7 +35,7 @@ namespace Core.App.DependencyInjection.Controllers
         {
             if (disposing)
             {
-                // Only the constructor's module is released here, not the kernel.
+                this.Kernel?.Dispose();
                 this.Module?.Dispose();
             }
         }

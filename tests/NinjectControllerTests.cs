@@ -5,10 +5,8 @@ using Xunit;
 
 public class NinjectControllerTests
 {
-    class ValueModule : NinjectModule
+    class ValueModule(string value) : NinjectModule
     {
-        readonly string value;
-        public ValueModule(string value) { this.value = value; }
         public override void Load() { Bind<string>().ToConstant(value); }
     }
 
@@ -16,10 +14,14 @@ public class NinjectControllerTests
     public void KernelFollowsSetAndResetModule()
     {
         var controller = new NinjectController(new ValueModule("own"));
-        Assert.Equal("own", controller.Kernel.Get<string>());
+        var first = controller.Kernel;
+        Assert.Equal("own", first.Get<string>());
         controller.SetModule(new ValueModule("other"));
-        Assert.Equal("other", controller.Kernel.Get<string>());
+        Assert.True(first.IsDisposed);
+        var second = controller.Kernel;
+        Assert.Equal("other", second.Get<string>());
         controller.ResetModule();
+        Assert.True(second.IsDisposed);
         Assert.Equal("own", controller.Kernel.Get<string>());
     }
 
@@ -31,6 +33,7 @@ public class NinjectControllerTests
         var controller = new NinjectController(own);
         controller.SetModule(other);
         controller.Dispose();
+        Assert.True(controller.Kernel.IsDisposed);
         Assert.True(own.IsDisposed);
         Assert.False(other.IsDisposed);
     }
