@@ -16,14 +16,14 @@ namespace Core.App.DependencyInjection.Controllers
         public void ResetModule()
         {
             this.Kernel?.Dispose();
-            this.Kernel = new Ninject.StandardKernel(new Ninject.Modules.INinjectModule[] { Module });
+            this.Kernel = new Ninject.StandardKernel(Module);
         }
         public void SetModule(Ninject.Modules.NinjectModule ninjectModule)
         {
             // Module stays unchanged, so ResetModule later returns to the constructor's module; a
             // module passed here is never disposed by this class.
             this.Kernel?.Dispose();
-            this.Kernel = new Ninject.StandardKernel(new Ninject.Modules.INinjectModule[] { ninjectModule });
+            this.Kernel = new Ninject.StandardKernel(ninjectModule);
         }
 
         public void Dispose()
