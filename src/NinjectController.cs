@@ -7,9 +7,9 @@ namespace Core.App.DependencyInjection.Controllers
         private readonly Ninject.Modules.NinjectModule Module;
         public Ninject.IKernel Kernel { get; private set; }
 
-        public NinjectController(Ninject.Modules.NinjectModule modul)
+        public NinjectController(Ninject.Modules.NinjectModule module)
         {
-            this.Module = modul;
+            this.Module = module;
             this.ResetModule();
         }
 
